@@ -7,6 +7,10 @@ using UnityLibs;
 /// </summary>
 public partial class QueryStack : MonoBehaviour
 {
+    private static QueryStack instance;
+    private List<IQuery> Queries;
+    private IQuery CurrentQuery;
+
     public static QueryStack Instance
     {
         private set { instance = value; }
