@@ -1,4 +1,4 @@
-// Plays Unity's part: each argument requests a query of that name, "abort" aborts; then 60 frames run.
+// Starts QueryStack, playing Unity's part and the caller's.
 using System;
 using UnityEngine;
 

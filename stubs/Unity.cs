@@ -27,7 +27,7 @@ namespace UnityEngine
 
         public static void frame() { foreach (GameObject GO in scene.ToArray()) GO.send("Update"); }
 
-        private void send(string message) { component.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)?.Invoke(component, null); }
+        private void send(string message) { component.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(component, null); }
     }
 }
 
