@@ -18,8 +18,7 @@ public partial class QueryStack : MonoBehaviour
         {
             if (instance == null)
             {
-                GameObject GO = PrefabFactory.create("Prefabs/Database/QueryStack", "QueryStack", null, true);
-                instance = GO.GetComponent<QueryStack>();
+                instance = PrefabFactory.create("Prefabs/Database/QueryStack", "QueryStack", null, true).GetComponent<QueryStack>();
             }
             return instance;
         }
